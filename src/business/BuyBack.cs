@@ -1,0 +1,15 @@
+// PLACEHOLDER until its own issue is done.
+using System.Collections.Generic;
+using System.Windows.Forms;
+using InventoryLib.utils.Structs;
+
+namespace InventoryWinPro.business
+{
+    public class BuyBack : Form
+    {
+        public BuyBack()
+        {
+            Text = "BuyBack";
+        }
+    }
+}

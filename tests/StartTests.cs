@@ -1,0 +1,66 @@
+using System.Windows.Forms;
+using InventoryLib;
+using InventoryLib.pay;
+using InventoryWinPro;
+using Xunit;
+
+namespace InventoryTests
+{
+    public class StartTests
+    {
+        static string Prompt(LoginForm form)
+        {
+            return Ui.Control<Label>(form, "label_promit").Text;
+        }
+
+        [Fact]
+        public void LoginWithoutServerSaysServerUnreachable()
+        {
+            TestServer.Start();
+            string url = GlobalVar.weburl_server;
+            GlobalVar.weburl_server = "http://127.0.0.1:9/";
+            try
+            {
+                LoginForm form = Ui.Show(new LoginForm());
+                Ui.Until(() => Prompt(form) == "访问服务器失败");
+                Assert.Equal("访问服务器失败", Prompt(form));
+                form.Hide();
+            }
+            finally
+            {
+                GlobalVar.weburl_server = url;
+            }
+        }
+
+        [Fact]
+        public void LoginChecksAccountAndPasswordThenRenews()
+        {
+            TestServer.Start();
+            string phone = TestServer.NewAccount();
+            LoginForm form = Ui.Show(new LoginForm());
+            Ui.Until(() => Prompt(form) == "服务器连接正常");
+            Assert.Equal("服务器连接正常", Prompt(form));
+
+            Ui.Set(form, "tb_user", "13000000000");
+            Ui.Set(form, "tb_password", "123456");
+            Ui.Click(form, "bt_enter");
+            Ui.Until(() => Prompt(form) == "此帐号不存在");
+            Assert.Equal("此帐号不存在", Prompt(form));
+
+            Ui.Set(form, "tb_user", phone);
+            Ui.Set(form, "tb_password", "654321");
+            Ui.Click(form, "bt_enter");
+            Ui.Until(() => Prompt(form) == "登录密码不正确");
+            Assert.Equal("登录密码不正确", Prompt(form));
+
+            // The right password: no days are left, so the renewal form opens, not the main window.
+            string opened = null;
+            Ui.OnDialog(f => { opened = f.GetType().Name; f.Close(); });
+            Ui.Set(form, "tb_password", "123456");
+            Ui.Click(form, "bt_enter");
+            Ui.Until(() => opened != null);
+            Assert.Equal(nameof(RenewForm), opened);
+            form.Hide();
+        }
+    }
+}
