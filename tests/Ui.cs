@@ -37,8 +37,9 @@ namespace InventoryTests
                 seen.Add(top);
                 if (top.GetType().Name == "MessageBoxForm")
                 {
+                    // Every message box is answered with OK, confirmations included.
                     Messages.Add(Field<string>(top, "msgbox_text") ?? top.Text);
-                    top.Close();
+                    top.DialogResult = DialogResult.OK;
                 }
                 else if (dialogs.Count > 0)
                 {
