@@ -11,6 +11,8 @@ namespace InventoryLib.dialog
     {
         private DateTimePicker picker_start = new DateTimePicker();
         private DateTimePicker picker_stop = new DateTimePicker();
+        private Button button_ok = new Button { Text = "确定" };
+        private Button button_cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
 
         public ChooseDtForm()
         {
@@ -28,14 +30,12 @@ namespace InventoryLib.dialog
             picker_start.CustomFormat = picker_stop.CustomFormat = "yyyy-MM-dd";
             picker_start.SetBounds(90, 15, 190, 24);
             picker_stop.SetBounds(90, 52, 190, 24);
-            Button ok = new Button { Text = "确定" };
-            ok.SetBounds(110, 98, 80, 28);
-            ok.Click += button_ok_Click;
-            Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            cancel.SetBounds(200, 98, 80, 28);
-            Controls.AddRange(new Control[] { l1, l2, picker_start, picker_stop, ok, cancel });
-            AcceptButton = ok;
-            CancelButton = cancel;
+            button_ok.SetBounds(110, 98, 80, 28);
+            button_ok.Click += button_ok_Click;
+            button_cancel.SetBounds(200, 98, 80, 28);
+            Controls.AddRange(new Control[] { l1, l2, picker_start, picker_stop, button_ok, button_cancel });
+            AcceptButton = button_ok;
+            CancelButton = button_cancel;
         }
 
         private void button_ok_Click(object sender, EventArgs e)

@@ -10,6 +10,8 @@ namespace InventoryLib.dialog
     {
         private RadioButton radio_on = new RadioButton();
         private RadioButton radio_off = new RadioButton();
+        private Button button_ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
+        private Button button_cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
 
         public StateForm(int state)
         {
@@ -25,13 +27,11 @@ namespace InventoryLib.dialog
             radio_off.SetBounds(140, 20, 80, 24);
             radio_on.Checked = state == 1;
             radio_off.Checked = state != 1;
-            Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
-            ok.SetBounds(60, 65, 70, 28);
-            Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            cancel.SetBounds(145, 65, 70, 28);
-            Controls.AddRange(new Control[] { radio_on, radio_off, ok, cancel });
-            AcceptButton = ok;
-            CancelButton = cancel;
+            button_ok.SetBounds(60, 65, 70, 28);
+            button_cancel.SetBounds(145, 65, 70, 28);
+            Controls.AddRange(new Control[] { radio_on, radio_off, button_ok, button_cancel });
+            AcceptButton = button_ok;
+            CancelButton = button_cancel;
         }
 
         public int getNewState()
