@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class BuyBacksForm : Form
+    /// <summary>
+    /// The buy return bills of a period.
+    /// </summary>
+    public class BuyBacksForm : BillListForm
     {
-        public BuyBacksForm()
+        public BuyBacksForm() : base("进货退货单", "buy", 1)
         {
-            Text = "BuyBacksForm";
         }
     }
 }

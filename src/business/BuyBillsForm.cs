@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class BuyBillsForm : Form
+    /// <summary>
+    /// The buy bills of a period.
+    /// </summary>
+    public class BuyBillsForm : BillListForm
     {
-        public BuyBillsForm(bool choose)
+        public BuyBillsForm(bool choose) : base("进货单", "buy", 0)
         {
-            Text = "BuyBillsForm";
         }
     }
 }

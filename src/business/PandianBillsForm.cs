@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class PandianBillsForm : Form
+    /// <summary>
+    /// The stock count bills of a period, each line with the stock before, the counted stock and the difference.
+    /// </summary>
+    public class PandianBillsForm : BillListForm
     {
-        public PandianBillsForm()
+        public PandianBillsForm() : base("盘点单", "pandian", 0)
         {
-            Text = "PandianBillsForm";
         }
     }
 }

@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class SaleBacksForm : Form
+    /// <summary>
+    /// The sale return bills of a period.
+    /// </summary>
+    public class SaleBacksForm : BillListForm
     {
-        public SaleBacksForm()
+        public SaleBacksForm() : base("销售退货单", "sale", 1)
         {
-            Text = "SaleBacksForm";
         }
     }
 }

@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class SaleBillsForm : Form
+    /// <summary>
+    /// The sale bills of a period.
+    /// </summary>
+    public class SaleBillsForm : BillListForm
     {
-        public SaleBillsForm(bool choose)
+        public SaleBillsForm(bool choose) : base("销售单", "sale", 0)
         {
-            Text = "SaleBillsForm";
         }
     }
 }
