@@ -102,7 +102,8 @@ namespace InventoryWinPro.business
             {
                 grid.Columns.Add("col" + grid.Columns.Count, h);
             }
-            grid.Columns[1].Width = 160;
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            grid.Columns[1].FillWeight = 180;
             GlobalStyle.datagridview_simple(grid);
         }
 
