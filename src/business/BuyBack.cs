@@ -1,15 +1,7 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class BuyBack : Form
+    public class BuyBack : BillForm
     {
-        public BuyBack()
-        {
-            Text = "BuyBack";
-        }
+        public BuyBack() : base("进货退货单", false, 1) { }
     }
 }

@@ -1,15 +1,7 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class BuyForm : Form
+    public class BuyForm : BillForm
     {
-        public BuyForm()
-        {
-            Text = "BuyForm";
-        }
+        public BuyForm() : base("进货单", false, 0) { }
     }
 }

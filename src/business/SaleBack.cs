@@ -1,15 +1,7 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class SaleBack : Form
+    public class SaleBack : BillForm
     {
-        public SaleBack()
-        {
-            Text = "SaleBack";
-        }
+        public SaleBack() : base("销售退货单", true, 1) { }
     }
 }

@@ -1,15 +1,7 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class SaleForm : Form
+    public class SaleForm : BillForm
     {
-        public SaleForm()
-        {
-            Text = "SaleForm";
-        }
+        public SaleForm() : base("销售单", true, 0) { }
     }
 }
