@@ -4,7 +4,7 @@
 # opens the main window. Usage: tests/try.sh PHONE [STAFFNUMBER POWER]
 cd "$(dirname "$0")/../bin"
 export MONO_IOMAP=all MONO_PATH=$PWD
-csharp -r:InventoryWinPro.exe -r:System.Windows.Forms -r:System.Configuration -e "
+csharp -r:InventoryWinPro.exe -r:./System.Windows.Forms.DataVisualization.dll -r:System.Windows.Forms -r:System.Configuration -e "
 InventoryLib.GlobalVar.weburl_server = System.Configuration.ConfigurationManager.OpenExeConfiguration(\"InventoryWinPro.exe\").AppSettings.Settings[\"server\"].Value;
 InventoryLib.GlobalVar._current_phone = \"$1\";
 InventoryLib.GlobalVar._staff_phone = \"${2:-$1}\";
