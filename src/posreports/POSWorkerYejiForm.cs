@@ -1,15 +1,25 @@
-// PLACEHOLDER until its own issue is done.
 using System.Collections.Generic;
-using System.Windows.Forms;
+using InventoryLib;
 using InventoryLib.utils.Structs;
 
 namespace InventoryWinPro.posreports
 {
-    public class POSWorkerYejiForm : Form
+    /// <summary>
+    /// POS收银员业绩: per cashier, bills, net sales, gross profit and returns.
+    /// </summary>
+    public class POSWorkerYejiForm : POSReportBase
     {
-        public POSWorkerYejiForm()
+        public POSWorkerYejiForm() : base("POS收银员业绩", "收银员", "销售单数", "退货单数", "净销售额(元)", "销售毛利(元)", "退货金额(元)")
         {
-            Text = "POSWorkerYejiForm";
+        }
+
+        protected override void show(List<PosBillItem> bills)
+        {
+            List<PosSum> sums = group(bills, b => b.cashier);
+            foreach (PosSum s in sums)
+            {
+                addRow(s == sums[sums.Count - 1] ? s.key : PlatformFunc.getWorkerName(s.key), s.bills, s.backs, s.net, s.profit, s.backmoney);
+            }
         }
     }
 }
