@@ -7,7 +7,7 @@ export MONO_IOMAP=all
 
 install() {
   if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || [ ! -e /usr/lib/mono/4.5/Mono.Data.Sqlite.dll ] \
-     || ! fc-list | grep -qi wqy; then
+     || [ ! -e /usr/share/fonts/truetype/wqy/wqy-microhei.ttc ]; then
     export DEBIAN_FRONTEND=noninteractive
     apt-get update -qq
     apt-get install -y -qq mono-complete xvfb xauth fonts-wqy-microhei >/dev/null
