@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class PaymentBillsForm : Form
+    /// <summary>
+    /// 供应商应付款: what each supplier is owed.
+    /// </summary>
+    public class PaymentBillsForm : OwedListForm
     {
-        public PaymentBillsForm()
+        public PaymentBillsForm() : base(false)
         {
-            Text = "PaymentBillsForm";
         }
     }
 }

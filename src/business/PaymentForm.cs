@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class PaymentForm : Form
+    /// <summary>
+    /// 付款单: money paid to the supplier at index of GlobalVar._suppliers (-1 none).
+    /// </summary>
+    public class PaymentForm : MoneyBillForm
     {
-        public PaymentForm(int index)
+        public PaymentForm(int index) : base(false, index)
         {
-            Text = "PaymentForm";
         }
     }
 }

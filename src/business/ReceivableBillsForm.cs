@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class ReceivableBillsForm : Form
+    /// <summary>
+    /// 客户应收款: what each customer owes.
+    /// </summary>
+    public class ReceivableBillsForm : OwedListForm
     {
-        public ReceivableBillsForm()
+        public ReceivableBillsForm() : base(true)
         {
-            Text = "ReceivableBillsForm";
         }
     }
 }

@@ -1,15 +1,12 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
-
 namespace InventoryWinPro.business
 {
-    public class ReceivableForm : Form
+    /// <summary>
+    /// 收款单: money received from the customer at index of GlobalVar._customers (-1 none).
+    /// </summary>
+    public class ReceivableForm : MoneyBillForm
     {
-        public ReceivableForm(int index)
+        public ReceivableForm(int index) : base(true, index)
         {
-            Text = "ReceivableForm";
         }
     }
 }
