@@ -13,12 +13,8 @@ namespace InventoryWinPro.manage
     /// POS pay types): add, rename, delete. The requests are insert-KIND, update-KIND, delete-KIND
     /// with key and name; after each change the account is synced again and the list redrawn.
     /// </summary>
-    public class NameListForm : Form
+    public class NameListForm : ListForm
     {
-        protected DataGridView dataGridView1 = new DataGridView();
-        protected Button button_add = new Button();
-        protected Button button_update = new Button();
-        protected Button button_delete = new Button();
         private readonly string kind;
         private readonly string word;
         private readonly Func<List<KeyValuePair<string, string>>> items;
@@ -29,33 +25,17 @@ namespace InventoryWinPro.manage
         /// <param name="kind">the server's name for the list, e.g. unit</param>
         /// <param name="items">the synced entries as key and name</param>
         public NameListForm(string word, string kind, Func<List<KeyValuePair<string, string>>> items)
+            : base(word, 420, 400, 12)
         {
             this.word = word;
             this.kind = kind;
             this.items = items;
-            Text = word + "管理";
-            Font = new Font("宋体", 10F);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(420, 400);
-            dataGridView1.SetBounds(12, 12, 290, 376);
             dataGridView1.Columns.Add("colname", word + "名称");
             dataGridView1.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            GlobalStyle.datagridview_simple(dataGridView1);
-            int y = 12;
-            foreach (Button b in new[] { button_add, button_update, button_delete })
-            {
-                b.SetBounds(315, y, 92, 32);
-                y += 42;
-            }
-            button_add.Text = "添加";
-            button_update.Text = "修改";
-            button_delete.Text = "删除";
             button_add.Click += button_add_Click;
             button_update.Click += button_update_Click;
             button_delete.Click += button_delete_Click;
-            Controls.AddRange(new Control[] { dataGridView1, button_add, button_update, button_delete });
             Shown += (s, e) => fill();
         }
 
@@ -75,11 +55,6 @@ namespace InventoryWinPro.manage
         public bool getHadChanged()
         {
             return hadChanged;
-        }
-
-        private int currentIndex()
-        {
-            return dataGridView1.CurrentRow == null ? -1 : dataGridView1.CurrentRow.Index;
         }
 
         private void changed(string result, string failure)

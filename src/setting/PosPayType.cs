@@ -1,15 +1,18 @@
-// PLACEHOLDER until its own issue is done.
 using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
+using System.Linq;
+using InventoryLib;
+using InventoryWinPro.manage;
 
 namespace InventoryWinPro.setting
 {
-    public class PosPayType : Form
+    /// <summary>
+    /// The pay types the till offers.
+    /// </summary>
+    public class PosPayType : NameListForm
     {
         public PosPayType()
+            : base("支付方式", "paytype", () => GlobalVar._posPayTypes.Select(t => new KeyValuePair<string, string>(t.id.ToString(), t.name)).ToList())
         {
-            Text = "PosPayType";
         }
     }
 }
