@@ -92,6 +92,7 @@ namespace InventoryLib.dialog
             AcceptButton = button_ok;
             CancelButton = button_cancel;
             ClientSize = new Size(width, y + 50);
+            ActiveControl = boxes.Values.OfType<TextBox>().FirstOrDefault(t => !t.ReadOnly);
         }
 
         /// <summary>
