@@ -1,17 +1,23 @@
-// PLACEHOLDER until its own issue is done.
 using System.Collections.Generic;
-using System.Windows.Forms;
 using InventoryLib.utils.Structs;
 
 namespace InventoryWinPro.manage
 {
-    public class AGoodsForm : Form
+    /// <summary>
+    /// A new goods; index is the category preselected in types (-1: the first).
+    /// </summary>
+    public class AGoodsForm : GoodsEditForm
     {
-        public AGoodsForm(List<GTypeItem> types, int index)
+        public AGoodsForm(List<GTypeItem> types, int index) : base("添加商品", null, types, index)
         {
-            Text = "AGoodsForm";
         }
-        public GoodsItem getGoodItem() { return null; }
-        public bool getAddAgin() { return false; }
+
+        /// <summary>
+        /// Whether it was saved with 保存并继续, so another goods is to be added.
+        /// </summary>
+        public bool getAddAgin()
+        {
+            return addAgain;
+        }
     }
 }

@@ -1,16 +1,16 @@
-// PLACEHOLDER until its own issue is done.
 using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
+using InventoryLib;
 
 namespace InventoryWinPro.manage
 {
-    public class GoodsTypeForm : Form
+    /// <summary>
+    /// The goods categories (GlobalVar._goodsTypes, keyed by number).
+    /// </summary>
+    public class GoodsTypeForm : NameListForm
     {
         public GoodsTypeForm()
+            : base("商品分类", "goodstype", () => GlobalVar._goodsTypes.ConvertAll(t => new KeyValuePair<string, string>(t.number, t.name)))
         {
-            Text = "GoodsTypeForm";
         }
-        public bool getHadChanged() { return false; }
     }
 }

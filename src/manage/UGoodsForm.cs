@@ -1,16 +1,16 @@
-// PLACEHOLDER until its own issue is done.
 using System.Collections.Generic;
-using System.Windows.Forms;
 using InventoryLib.utils.Structs;
 
 namespace InventoryWinPro.manage
 {
-    public class UGoodsForm : Form
+    /// <summary>
+    /// Edits a goods; getGoodItem returns a new item, the given one stays as it was.
+    /// </summary>
+    public class UGoodsForm : GoodsEditForm
     {
         public UGoodsForm(GoodsItem item, List<GTypeItem> types)
+            : base("修改商品", item, types, types.FindIndex(t => t.number == item.gtnumber))
         {
-            Text = "UGoodsForm";
         }
-        public GoodsItem getGoodItem() { return null; }
     }
 }

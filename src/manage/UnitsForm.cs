@@ -1,15 +1,16 @@
-// PLACEHOLDER until its own issue is done.
 using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
+using InventoryLib;
 
 namespace InventoryWinPro.manage
 {
-    public class UnitsForm : Form
+    /// <summary>
+    /// The units the goods forms offer (GlobalVar._units, keyed by id).
+    /// </summary>
+    public class UnitsForm : NameListForm
     {
         public UnitsForm()
+            : base("单位", "unit", () => GlobalVar._units.ConvertAll(u => new KeyValuePair<string, string>(u.id.ToString(), u.name)))
         {
-            Text = "UnitsForm";
         }
     }
 }
