@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using InventoryLib;
@@ -135,16 +136,15 @@ namespace InventoryTests
         {
             GoodsManage gm = Open(0);
             Form shown = null;
-            Ui.OnDialog(f => { shown = f; f.Close(); });
+            List<TextBox> boxes = null;
+            Ui.OnDialog(f => { shown = f; boxes = f.Controls.OfType<TextBox>().ToList(); f.Close(); });
             Grid(gm).CurrentCell = Grid(gm).Rows[0].Cells[0];
             Ui.Click(gm, "button_details");
 
             Assert.IsType<GoodsDetailForm>(shown);
-            Assert.Equal(new[] { "000001", "可乐", "3", "12" },
-                new[] { "textBox_number", "textBox_name", "textBox_retailprice", "textBox_stock" }.Select(n => Ui.Control<TextBox>(shown, n).Text));
-            Assert.True(Ui.Control<TextBox>(shown, "textBox_name").ReadOnly);
-            Assert.Equal("饮料", Ui.Control<ComboBox>(shown, "comboBox_type").Text);
-            Assert.False(Ui.Control<ComboBox>(shown, "comboBox_type").Enabled);
+            Assert.Empty(shown.Controls.OfType<ComboBox>());
+            Assert.All(boxes, b => Assert.True(b.ReadOnly));
+            Assert.Equal(new[] { "000001", "", "可乐", "", "", "3", "0", "0", "0", "12", "瓶", "饮料", "启用" }, boxes.Select(b => b.Text));
             gm.Close();
         }
 

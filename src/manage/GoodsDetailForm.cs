@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using InventoryLib.utils.Structs;
 
@@ -12,11 +13,12 @@ namespace InventoryWinPro.manage
         public GoodsDetailForm(GoodsItem item, string typename)
             : base("商品详情", item, new List<GTypeItem> { new GTypeItem { number = item.gtnumber, name = typename } }, 0)
         {
-            foreach (Control c in Controls)
+            foreach (ComboBox combo in Controls.OfType<ComboBox>().ToList())
             {
-                if (c is TextBox) ((TextBox)c).ReadOnly = true;
-                if (c is ComboBox) c.Enabled = false;
+                Controls.Remove(combo);
+                Controls.Add(new TextBox { Text = combo.Text, Bounds = combo.Bounds });
             }
+            foreach (TextBox box in Controls.OfType<TextBox>()) box.ReadOnly = true;
             button_ok.Visible = false;
             button_cancel.Text = "关闭";
         }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
@@ -67,6 +66,7 @@ namespace InventoryWinPro.manage
             field(1, 5, adding ? "期初库存" : "库存量", textBox_stock, GlobalFunc.getSmartF2(source.stock));
             field(0, 6, "状态", comboBox_state, null);
             textBox_number.ReadOnly = true;
+            textBox_number.TabStop = false;
             textBox_stock.ReadOnly = !adding;
 
             comboBox_unit.Items.Add("");
