@@ -163,6 +163,7 @@ namespace InventoryWinPro
                     this.Visible = false;
                     BackstageForm form = new BackstageForm();
                     form.ShowDialog();
+                    clearLoginDeviceInfoFromServerWhenExit();
                     Close();
                 }
                 else
