@@ -24,7 +24,7 @@ namespace InventoryWinPro.setting
 
         private void addLink(string label, string name, string url)
         {
-            addRow(label, name, new LinkLabel { Text = url, TextAlign = System.Drawing.ContentAlignment.MiddleLeft }).LinkClicked += (s, e) => open(url);
+            addRow(label, name, new LinkLabel { Text = url, AutoSize = true, Padding = new Padding(0, 4, 0, 0) }).LinkClicked += (s, e) => open(url);
         }
 
         /// <summary>

@@ -32,6 +32,16 @@ namespace InventoryLib.dialog
         protected abstract void submit();
 
         /// <summary>
+        /// Disposed once closed: Mono leaves an undisposed dialog and the message boxes it owns to the
+        /// finalizer, whose layout of them crashes the program.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            BeginInvoke(new MethodInvoker(Dispose));
+        }
+
+        /// <summary>
         /// Adds a row: the label, then the control named name; the control's Tag is the label's word.
         /// </summary>
         protected T addRow<T>(string label, string name, T control) where T : Control
