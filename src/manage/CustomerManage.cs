@@ -1,15 +1,15 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
+using InventoryLib;
 
 namespace InventoryWinPro.manage
 {
-    public class CustomerManage : Form
+    /// <summary>
+    /// 客户管理: the customers with their types.
+    /// </summary>
+    public class CustomerManage : PartnerManage
     {
         public CustomerManage()
+            : base("客户", "customer", () => GlobalVar._customers, () => GlobalVar._customerTypes, () => new CustomerTypeForm())
         {
-            Text = "CustomerManage";
         }
     }
 }

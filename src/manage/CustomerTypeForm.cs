@@ -1,15 +1,15 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
+using InventoryLib;
 
 namespace InventoryWinPro.manage
 {
-    public class CustomerTypeForm : Form
+    /// <summary>
+    /// The customer types: add, rename, delete.
+    /// </summary>
+    public class CustomerTypeForm : NameListForm
     {
         public CustomerTypeForm()
+            : base("客户类别", "customertype", () => PartnerManage.pairs(GlobalVar._customerTypes))
         {
-            Text = "CustomerTypeForm";
         }
     }
 }

@@ -1,15 +1,15 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
+using InventoryLib;
 
 namespace InventoryWinPro.manage
 {
-    public class SupplierManage : Form
+    /// <summary>
+    /// 供应商管理: the suppliers with their types.
+    /// </summary>
+    public class SupplierManage : PartnerManage
     {
         public SupplierManage()
+            : base("供应商", "supplier", () => GlobalVar._suppliers, () => GlobalVar._supplierTypes, () => new SupplierTypeForm())
         {
-            Text = "SupplierManage";
         }
     }
 }

@@ -1,15 +1,15 @@
-// PLACEHOLDER until its own issue is done.
-using System.Collections.Generic;
-using System.Windows.Forms;
-using InventoryLib.utils.Structs;
+using InventoryLib;
 
 namespace InventoryWinPro.manage
 {
-    public class SupplierTypeForm : Form
+    /// <summary>
+    /// The supplier types: add, rename, delete.
+    /// </summary>
+    public class SupplierTypeForm : NameListForm
     {
         public SupplierTypeForm()
+            : base("供应商类别", "suppliertype", () => PartnerManage.pairs(GlobalVar._supplierTypes))
         {
-            Text = "SupplierTypeForm";
         }
     }
 }
