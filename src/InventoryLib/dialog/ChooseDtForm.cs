@@ -57,5 +57,15 @@ namespace InventoryLib.dialog
         {
             return picker_stop.Value.ToString("yyyy-MM-dd 23:59:59");
         }
+
+        /// <summary>
+        /// Disposes the message boxes this form owned: Mono's finalizer of one would lay this form
+        /// out again after its font was finalized, and crash.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            foreach (Form owned in OwnedForms) owned.Dispose();
+            base.OnFormClosed(e);
+        }
     }
 }

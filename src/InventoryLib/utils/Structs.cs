@@ -49,13 +49,12 @@ namespace InventoryLib.utils.Structs
     }
 
     /// <summary>
-    /// A sale bill (isback 0) or a sale return bill (isback 1). rebate is a percentage of goodsmoney.
+    /// What sale and buy bills share. isback 1 is the return bill; rebate is a percentage of goodsmoney.
     /// </summary>
-    public class SaleBillItem
+    public class BillItem
     {
         public int id;
         public int isback;
-        public string customernumber = "";
         public string businessman = "";
         public string dt = "";
         public string goodslist = "";
@@ -69,23 +68,19 @@ namespace InventoryLib.utils.Structs
     }
 
     /// <summary>
+    /// A sale bill (isback 0) or a sale return bill (isback 1).
+    /// </summary>
+    public class SaleBillItem : BillItem
+    {
+        public string customernumber = "";
+    }
+
+    /// <summary>
     /// A buy bill (isback 0) or a buy return bill (isback 1).
     /// </summary>
-    public class BuyBillItem
+    public class BuyBillItem : BillItem
     {
-        public int id;
-        public int isback;
         public string suppliernumber = "";
-        public string businessman = "";
-        public string dt = "";
-        public string goodslist = "";
-        public float goodsmoney;
-        public float rebate = 100;
-        public float youhui;
-        public float money;
-        public float paymoney;
-        public int accountid;
-        public string info = "";
     }
 
     /// <summary>
