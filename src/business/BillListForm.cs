@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using InventoryLib.dialog;
 using InventoryLib;
 using InventoryLib.dao;
 using InventoryLib.print;
@@ -17,7 +18,7 @@ namespace InventoryWinPro.business
     /// print, Excel, and for sale and buy bills delete (delete-salebill / delete-buybill, which
     /// moves the bill's stock and money back).
     /// </summary>
-    public class BillListForm : Form
+    public class BillListForm : DialogForm
     {
         protected ComboBox comboBox1 = new ComboBox();
         protected Label label_dt = new Label();

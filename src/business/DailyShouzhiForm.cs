@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using InventoryLib.dialog;
 using InventoryLib;
 using InventoryLib.dao;
 using InventoryLib.utils.Structs;
@@ -28,7 +29,7 @@ namespace InventoryWinPro.business
     /// <summary>
     /// 收支管理: the income and expense entries of a period; add, delete, and 收支项目 for the categories.
     /// </summary>
-    public class DailyShouzhiForm : Form
+    public class DailyShouzhiForm : DialogForm
     {
         protected ComboBox comboBox_period = new ComboBox();
         protected Label label_period = new Label();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using InventoryLib.dialog;
 using InventoryLib;
 using InventoryLib.utils.Structs;
 
@@ -10,7 +11,7 @@ namespace InventoryWinPro.business
     /// <summary>
     /// Picks enabled goods of GlobalVar._goodsItems, found by name, help code, barcode or number.
     /// </summary>
-    public class GoodsChooseForm : Form
+    public class GoodsChooseForm : DialogForm
     {
         private TextBox textBox_search = new TextBox();
         private DataGridView dataGridView1 = new DataGridView();

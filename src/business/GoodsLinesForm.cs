@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using InventoryLib.dialog;
 using InventoryLib;
 using InventoryLib.utils.Structs;
 
@@ -12,7 +13,7 @@ namespace InventoryWinPro.business
     /// GoodsItem): remark, add and remove buttons, the grid and a save button. Subclasses give the
     /// columns, a new goods' row, what the rows add up to and the save.
     /// </summary>
-    public abstract class GoodsLinesForm : Form
+    public abstract class GoodsLinesForm : DialogForm
     {
         protected DataGridView dataGridView1 = new DataGridView();
         protected TextBox textBox_info = new TextBox();

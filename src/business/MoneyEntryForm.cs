@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using InventoryLib.dialog;
 using InventoryLib;
 using InventoryLib.utils.Structs;
 
@@ -10,7 +11,7 @@ namespace InventoryWinPro.business
     /// A small form of labelled rows that saves an amount of money into or out of a settle account:
     /// the money, account and remark boxes, and 保存, which calls save() and closes on success.
     /// </summary>
-    public class MoneyEntryForm : Form
+    public class MoneyEntryForm : DialogForm
     {
         protected TextBox textBox_money = new TextBox();
         protected ComboBox comboBox_account = new ComboBox();

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using InventoryLib.dialog;
 using InventoryLib;
 using InventoryLib.dao;
 using InventoryLib.utils.Structs;
@@ -14,7 +15,7 @@ namespace InventoryWinPro.manage
     /// (UGoodsForm: update-goods, the stock stays) or only shown (GoodsDetailForm). The category
     /// combo lists the given categories; the unit combo lists GlobalVar._units.
     /// </summary>
-    public class GoodsEditForm : Form
+    public class GoodsEditForm : DialogForm
     {
         protected TextBox textBox_number = new TextBox();
         protected TextBox textBox_barcode = new TextBox();
@@ -167,16 +168,6 @@ namespace InventoryWinPro.manage
             result = g;
             addAgain = again;
             DialogResult = DialogResult.OK;
-        }
-
-        /// <summary>
-        /// Disposes the message boxes this form owned: Mono's finalizer of one would lay this form
-        /// out again after its font was finalized, and crash.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            foreach (Form owned in OwnedForms) owned.Dispose();
-            base.OnFormClosed(e);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace InventoryWinPro.manage
     /// The customers or the suppliers: a grid found by a search box and a type filter; add, edit and
     /// delete on the server (insert-KIND, update-KIND, delete-KIND), then the account is synced again.
     /// </summary>
-    public class PartnerManage : Form
+    public class PartnerManage : DialogForm
     {
         protected TextBox textBox_search = new TextBox();
         protected ComboBox comboBox_type = new ComboBox();

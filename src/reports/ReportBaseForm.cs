@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using InventoryLib.dialog;
 using InventoryLib;
 using InventoryLib.dao;
 using InventoryLib.print;
@@ -14,7 +15,7 @@ namespace InventoryWinPro.reports
     /// The look every newer report shares: period combo, date label, grid, Excel and print. A
     /// subclass names its columns and fills the grid in load() for the chosen period.
     /// </summary>
-    public abstract class ReportBaseForm : Form
+    public abstract class ReportBaseForm : DialogForm
     {
         protected ComboBox comboBox1 = new ComboBox();
         protected Label label_dt = new Label();

@@ -7,7 +7,7 @@ namespace InventoryLib.dialog
     /// <summary>
     /// Chooses a range of days for the reports; a start after the end is refused.
     /// </summary>
-    public class ChooseDtForm : Form
+    public class ChooseDtForm : DialogForm
     {
         private DateTimePicker picker_start = new DateTimePicker();
         private DateTimePicker picker_stop = new DateTimePicker();
@@ -56,16 +56,6 @@ namespace InventoryLib.dialog
         public string getStopDt()
         {
             return picker_stop.Value.ToString("yyyy-MM-dd 23:59:59");
-        }
-
-        /// <summary>
-        /// Disposes the message boxes this form owned: Mono's finalizer of one would lay this form
-        /// out again after its font was finalized, and crash.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            foreach (Form owned in OwnedForms) owned.Dispose();
-            base.OnFormClosed(e);
         }
     }
 }

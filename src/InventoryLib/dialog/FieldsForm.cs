@@ -33,7 +33,7 @@ namespace InventoryLib.dialog
     /// The add / edit dialog of a record: one row per field (controls textBox_NAME, checkBox_NAME,
     /// checkBox_FLAG), checked on 确定; getValues gives the name / value pairs for WebDao.post.
     /// </summary>
-    public class FieldsForm : Form
+    public class FieldsForm : DialogForm
     {
         private readonly Field[] fields;
         private readonly Dictionary<string, Control> boxes = new Dictionary<string, Control>();

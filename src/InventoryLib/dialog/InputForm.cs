@@ -7,7 +7,7 @@ namespace InventoryLib.dialog
     /// <summary>
     /// Asks for one line of text; an empty line is refused.
     /// </summary>
-    public class InputForm : Form
+    public class InputForm : DialogForm
     {
         protected Label label_prompt = new Label();
         protected TextBox textBox1 = new TextBox();
@@ -63,16 +63,6 @@ namespace InventoryLib.dialog
         public void setConent(string content)
         {
             textBox1.Text = content;
-        }
-
-        /// <summary>
-        /// Disposes the message boxes this form owned: Mono's finalizer of one would lay this form
-        /// out again after its font was finalized, and crash.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            foreach (Form owned in OwnedForms) owned.Dispose();
-            base.OnFormClosed(e);
         }
     }
 }

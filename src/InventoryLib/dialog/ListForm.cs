@@ -6,7 +6,7 @@ namespace InventoryLib.dialog
     /// <summary>
     /// The frame of the list screens: a grid, with 添加 / 修改 / 删除 down its right side.
     /// </summary>
-    public class ListForm : Form
+    public class ListForm : DialogForm
     {
         protected DataGridView dataGridView1 = new DataGridView();
         protected Button button_add = new Button();

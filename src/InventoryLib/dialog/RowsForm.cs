@@ -11,7 +11,7 @@ namespace InventoryLib.dialog
     /// A small dialog of labelled rows above one button (the account screens, renewal, system
     /// settings, help): the subclasses add the rows and act on the button in submit.
     /// </summary>
-    public abstract class RowsForm : Form
+    public abstract class RowsForm : DialogForm
     {
         protected Button button_ok = new Button();
         private int rows = 0;
