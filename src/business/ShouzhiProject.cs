@@ -10,7 +10,7 @@ using InventoryWinPro.Properties;
 
 namespace InventoryWinPro.business
 {
-    public partial class ShouzhiProject : Form
+    public partial class ShouzhiProject : DialogForm
     {
         /// <summary>
         /// Row i of each grid shows item i of the matching list. Update and delete look items up by

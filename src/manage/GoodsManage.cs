@@ -14,7 +14,7 @@ using InventoryLib;
 
 namespace InventoryWinPro.manage
 {
-    public partial class GoodsManage : Form
+    public partial class GoodsManage : DialogForm
     {
         private float allstocks;
         private float allmoneys;

@@ -13,7 +13,7 @@ namespace InventoryWinPro.posreports
     /// <summary>
     /// POS前台销售统计报表
     /// </summary>
-    public partial class POSReportsSaleForm : Form
+    public partial class POSReportsSaleForm : InventoryLib.dialog.DialogForm
     {
         protected override CreateParams CreateParams
         {

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace InventoryWinPro.reports
 {
-    public class ReportsBuyForm : Form
+    public class ReportsBuyForm : InventoryLib.dialog.DialogForm
     {
         // Necessário para não apresentar qualquer flick durante o preenchimento.
         protected override CreateParams CreateParams

@@ -13,7 +13,7 @@ using InventoryLib.print;
 
 namespace InventoryWinPro.reports
 {
-    public partial class ReportsSaleForm : Form
+    public partial class ReportsSaleForm : DialogForm
     {
         protected override CreateParams CreateParams
         {

@@ -15,7 +15,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace InventoryWinPro.reports
 {
-    public class WorkerYejiForm : Form
+    public class WorkerYejiForm : DialogForm
     {
         private IContainer components = null;
         private Button button_excel;
