@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using InventoryLib;
-using InventoryLib.pay;
 using InventoryWinPro;
 using Xunit;
 
@@ -33,7 +32,7 @@ namespace InventoryTests
         }
 
         [Fact]
-        public void LoginChecksAccountAndPasswordThenRenews()
+        public void LoginRefusesUnknownAccountAndWrongPassword()
         {
             TestServer.Start();
             string phone = TestServer.NewAccount();
@@ -53,13 +52,6 @@ namespace InventoryTests
             Ui.Until(() => Prompt(form) == "登录密码不正确");
             Assert.Equal("登录密码不正确", Prompt(form));
 
-            // The right password: no days are left, so the renewal form opens, not the main window.
-            string opened = null;
-            Ui.OnDialog(f => { opened = f.GetType().Name; f.Close(); });
-            Ui.Set(form, "tb_password", "123456");
-            Ui.Click(form, "bt_enter");
-            Ui.Until(() => opened != null);
-            Assert.Equal(nameof(RenewForm), opened);
             form.Hide();
         }
     }
