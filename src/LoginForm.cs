@@ -1,4 +1,5 @@
 using InventoryLib;
+using InventoryLib.dialog;
 using InventoryLib.pay;
 using InventoryLib.sqlite;
 using InventoryLib.utils;
@@ -15,7 +16,7 @@ using Newtonsoft.Json.Linq;
 
 namespace InventoryWinPro
 {
-    public class LoginForm : Form
+    public class LoginForm : DialogForm
     {
         private bool isconnected = false; //是否已经连接?默认无连接状态
      

@@ -70,6 +70,8 @@ namespace InventoryTests
             string power = GlobalVar._workers.Single().power;
             Assert.Equal("goods,salebill,salereport,pos_yejireport", power);
             form.Close();
+            Assert.Equal(new[] { "此帐号已存在?" }, AccountTests.Submit(new RegisterForm(), "textBox_phone", number, "textBox_password", "112233",
+                "textBox_password2", "112233", "textBox_company", "示例商贸"));
 
             LoginForm login = Login();
             Form opened = null;

@@ -49,8 +49,25 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public string AxisLabel { get; set; } = "";
     }
 
+    /// <summary>
+    /// The points of a series: adding or clearing them repaints the chart that holds the series.
+    /// </summary>
     public class DataPointCollection : Collection<DataPoint>
     {
+        internal Control chart;
+
+        protected override void InsertItem(int index, DataPoint item)
+        {
+            base.InsertItem(index, item);
+            chart?.Invalidate();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            chart?.Invalidate();
+        }
+
         public int AddXY(double x, double y)
         {
             Add(new DataPoint { XValue = x, YValue = y });
@@ -67,11 +84,22 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public DataPointCollection Points { get; } = new DataPointCollection();
     }
 
+    public class SeriesCollection : Collection<Series>
+    {
+        internal Control chart;
+
+        protected override void InsertItem(int index, Series item)
+        {
+            item.Points.chart = chart;
+            base.InsertItem(index, item);
+        }
+    }
+
     public class Chart : Control, ISupportInitialize
     {
         public Collection<ChartArea> ChartAreas { get; } = new Collection<ChartArea>();
         public Collection<Legend> Legends { get; } = new Collection<Legend>();
-        public Collection<Series> Series { get; } = new Collection<Series>();
+        public SeriesCollection Series { get; } = new SeriesCollection();
         public Collection<Title> Titles { get; } = new Collection<Title>();
 
         static readonly Color[] colors = { Color.SteelBlue, Color.DarkOrange, Color.SeaGreen };
@@ -80,6 +108,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             DoubleBuffered = true;
             BackColor = Color.White;
+            Series.chart = this;
         }
 
         public void BeginInit() { }

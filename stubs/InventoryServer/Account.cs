@@ -55,7 +55,7 @@ namespace InventoryServer
         static object Register(Req r)
         {
             if (r["phone"].Length == 0 || r["password"].Length == 0) return "empty";
-            if (AccountScalar("SELECT COUNT(*) FROM account WHERE phone = @p0", r["phone"]).ToString() != "0") return "exists";
+            if (StaffNumberTaken(r["phone"])) return "exists";
             using (SqliteConnection conn = Req.Open(Req.AccountFile(r["phone"])))
             using (SqliteCommand cmd = Req.Command(conn, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "schema.sql")), new object[0]))
             {

@@ -78,6 +78,7 @@ namespace InventoryLib.dialog
                     Controls.Add(new Label { Text = f.label + "：", Bounds = new Rectangle(15, y + 3, 95, 20) });
                     boxes[f.name] = new TextBox { Name = "textBox_" + f.name, Text = value, Bounds = new Rectangle(110, y, 250, 24),
                         UseSystemPasswordChar = f.kind == FieldKind.Password, ReadOnly = f.kind == FieldKind.Key && row != null };
+                    if (f.kind == FieldKind.Password) boxes[f.name].KeyPress += digitsOnly;
                     y += 32;
                 }
                 Controls.Add(boxes[f.name]);

@@ -79,15 +79,6 @@ namespace InventoryLib.dialog
             return box;
         }
 
-        protected static void digitsOnly(object sender, KeyPressEventArgs e)
-        {
-            if (e.KeyChar != '\b' && !Char.IsDigit(e.KeyChar))
-            {
-                e.Handled = true;
-                MessageBox.Show("只能输入数字");
-            }
-        }
-
         /// <summary>
         /// False, after saying which, when a box is empty.
         /// </summary>
