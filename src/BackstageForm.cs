@@ -353,7 +353,7 @@ namespace InventoryWinPro
                     p.Exited += new EventHandler(proc_Exited);
                 }
             }
-            catch { }
+            catch { MessageBox.Show("进入POS收银失败?", "错误"); }
 
         }
         
@@ -364,6 +364,7 @@ namespace InventoryWinPro
         private void proc_Exited(object sender, EventArgs e)
         {
             Console.WriteLine("inventorypos is exited!");
+            ((Process)sender).Dispose();
         }
         private void button_systemset_Click(object sender, EventArgs e)
         {

@@ -77,7 +77,8 @@ namespace InventoryWinPro
 
                 if (state.CompareTo("connected") == 0)
                 {
-                    if (version.Length > 0 && 0 < version.CompareTo(GlobalVar.altaria_version))
+                    Version newest;
+                    if (Version.TryParse(version, out newest) && newest > new Version(GlobalVar.altaria_version))
                     {
                         MessageBox.Show("请升级，最新版本：" + version + "\n升级地址：" + apkurl, "云通");
                         Uri updateUri;
@@ -356,8 +357,8 @@ namespace InventoryWinPro
 
 
                 String data = "code=checkpermission" +
-                      "&phone=" + phone +
-                      "&password=" + password +
+                      "&phone=" + HttpUtility.UrlEncode(phone, Encoding.UTF8) +
+                      "&password=" + HttpUtility.UrlEncode(password, Encoding.UTF8) +
                       "&btmac=" +
                       "&devicename=" + devicename +
                       "&alideviceid=" + alideviceid;

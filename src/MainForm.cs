@@ -322,15 +322,17 @@ namespace InventoryWinPro
             }
             catch
             {
+                MessageBox.Show("进入POS收银失败?", "错误");
             }
         }
         /// <summary>
-        /// Runs once the till program ends; it only writes to the console and has no effect on this
-        /// form.
+        /// Runs once the till program ends; it writes to the console and releases the process, with no
+        /// effect on this form.
         /// </summary>
         void proc_Exited(object sender,EventArgs e)
         {
             Console.WriteLine("inventorypos is exited!");
+            ((System.Diagnostics.Process)sender).Dispose();
         }
         
         private void button_possale_reports_Click(object sender, EventArgs e)
@@ -386,6 +388,7 @@ namespace InventoryWinPro
                     Rectangle rect = new Rectangle(0, 0, this.Width, SystemInformation.CaptionHeight + 3 + 0);
                     g.FillRectangle(Brushes.Green, rect);
                     g.Flush();
+                    g.Dispose();
                     ReleaseDC(m.HWnd, hDC);
                 }
                

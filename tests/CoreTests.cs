@@ -119,6 +119,14 @@ namespace InventoryTests
             Ui.Click(form, "button_delete_out");
             Assert.Equal(new[] { "租金" }, outs.Select(i => i.name));
             Assert.Equal(1L, TestServer.Scalar("SELECT COUNT(*) FROM outtype"));
+
+            // Names with & and + reach the server as typed.
+            Ui.OnDialog(f => { Ui.Set(f, "textBox1", "R&D"); Ui.Click(f, "button_ok"); });
+            Ui.Click(form, "button_add_in");
+            Assert.Equal("R&D", TestServer.Scalar("SELECT name FROM intype WHERE id = @p0", ins[0].id));
+            Ui.OnDialog(f => { Ui.Set(f, "textBox1", "A+B"); Ui.Click(f, "button_ok"); });
+            Ui.Click(form, "button_update_in");
+            Assert.Equal("A+B", TestServer.Scalar("SELECT name FROM intype WHERE id = @p0", ins[0].id));
             form.Close();
         }
 
@@ -152,6 +160,11 @@ namespace InventoryTests
 
             Ui.Control<ListBox>(form, "listBox1").SelectedIndex = 1; // by customer
             Assert.Equal(new[] { "1", "C1", "张三", "0", "17", "8.5", "0", "0" }, Ui.Rows(grid)[0]);
+
+            // Yesterday has no bills: the total row's average and margin are 0.
+            Ui.Control<ListBox>(form, "listBox1").SelectedIndex = 0;
+            Ui.Control<ComboBox>(form, "comboBox1").SelectedIndex = 0;
+            Assert.Equal(new[] { "合计", "", "", "", "", "", "0", "0", "0", "0", "0" }, Ui.Rows(grid).Single());
             form.Close();
         }
 

@@ -40,6 +40,17 @@ namespace InventoryTests
             Ui.Until(() => Prompt(form) == "服务器连接正常");
             Assert.Equal("服务器连接正常", Prompt(form));
 
+            // Versions compare by number: a server's 1.9.0 is older than 1.10.0 and asks for no upgrade.
+            // (Closing the login window ends the program, so its handler is taken off: a wrong prompt fails here.)
+            form.FormClosing -= (FormClosingEventHandler)System.Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "LoginForm_FormClosing");
+            string version = GlobalVar.altaria_version;
+            GlobalVar.altaria_version = "1.10.0";
+            Ui.Call(form, "startTimer", "");
+            Ui.Call(form, "slottryrequestcompleted", "{\"state\":\"connected\",\"type\":0,\"version\":\"1.9.0\",\"apkurl\":\"\",\"info\":\"\"}");
+            GlobalVar.altaria_version = version;
+            Assert.Empty(Ui.Messages);
+            Assert.Equal("服务器连接正常", Prompt(form));
+
             Ui.Set(form, "tb_user", "13000000000");
             Ui.Set(form, "tb_password", "123456");
             Ui.Click(form, "bt_enter");

@@ -4,6 +4,8 @@ using InventoryLib.dialog;
 using InventoryLib;
 using System;
 using System.Collections.Generic;
+using System.Text;
+using System.Web;
 using System.Windows.Forms;
 using InventoryLib.utils.Structs;
 using InventoryWinPro.Properties;
@@ -75,6 +77,7 @@ namespace InventoryWinPro.business
                 string newproject = fm.getContent();
                 PutTypesTask(newproject, true);
             }
+            fm.Dispose();
         }
 
         private void button_add_out_Click(object sender, EventArgs e)
@@ -85,6 +88,7 @@ namespace InventoryWinPro.business
                 string newproject = fm.getContent();
                 PutTypesTask(newproject, false);
             }
+            fm.Dispose();
         }
 
         /// <summary>
@@ -96,11 +100,11 @@ namespace InventoryWinPro.business
             string begin_code = "";
             if (isin)
             {
-                begin_code = "code=insert-in-type&phone=" + GlobalVar._current_phone + "&name=" + newproject + "&info=";
+                begin_code = "code=insert-in-type&phone=" + GlobalVar._current_phone + "&name=" + HttpUtility.UrlEncode(newproject, Encoding.UTF8) + "&info=";
             }
             else
             {
-                begin_code = "code=insert-out-type&phone=" + GlobalVar._current_phone + "&name=" + newproject + "&info=";
+                begin_code = "code=insert-out-type&phone=" + GlobalVar._current_phone + "&name=" + HttpUtility.UrlEncode(newproject, Encoding.UTF8) + "&info=";
             }
             
             string url = GlobalVar.weburl_notepad_page;
@@ -160,6 +164,7 @@ namespace InventoryWinPro.business
                         dataGridView_in.Rows[index].Cells[0].Value = newproject;
                     }
                 }
+                fm.Dispose();
             }
         }
 
@@ -182,6 +187,7 @@ namespace InventoryWinPro.business
                         dataGridView_out.Rows[index].Cells[0].Value = newproject;
                     }
                 }
+                fm.Dispose();
             }
         }
 
@@ -194,11 +200,11 @@ namespace InventoryWinPro.business
             string begin_code = "";
             if (isin)
             {
-                begin_code = "code=update-in-type&phone=" + GlobalVar._current_phone + "&id=" + id + "&name=" + newproject + "&info=";
+                begin_code = "code=update-in-type&phone=" + GlobalVar._current_phone + "&id=" + id + "&name=" + HttpUtility.UrlEncode(newproject, Encoding.UTF8) + "&info=";
             }
             else
             {
-                begin_code = "code=update-out-type&phone=" + GlobalVar._current_phone + "&id=" + id + "&name=" + newproject + "&info=";
+                begin_code = "code=update-out-type&phone=" + GlobalVar._current_phone + "&id=" + id + "&name=" + HttpUtility.UrlEncode(newproject, Encoding.UTF8) + "&info=";
             }
             
             string url = GlobalVar.weburl_notepad_page;

@@ -167,14 +167,20 @@ namespace InventoryWinPro.posreports
 
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
+            using (SolidBrush back = new SolidBrush(e.BackColor))
+            {
+                e.Graphics.FillRectangle(back, e.Bounds);
+            }
             // e.Index is -1 when the list has no items; in that case only the background and the
             // focus box are drawn.
             if (e.Index >= 0)
             {
-                StringFormat strFormat = new StringFormat();
-                strFormat.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, strFormat);
+                using (StringFormat strFormat = new StringFormat())
+                using (SolidBrush fore = new SolidBrush(e.ForeColor))
+                {
+                    strFormat.LineAlignment = StringAlignment.Center;
+                    e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, fore, e.Bounds, strFormat);
+                }
             };
             e.DrawFocusRectangle();//焦点框
         }
@@ -265,8 +271,8 @@ namespace InventoryWinPro.posreports
                 float salecounts = iter.salecounts - iter.backcounts;
                 float salemoneys = iter.salemoneys - iter.backmoneys;
                 float profitmoneys = salemoneys - iter.costmoneys;
-                float profitmoneyskc = profitmoneys / salemoneys;
-                float rebates = iter.rebates / salecounts;
+                float profitmoneyskc = salemoneys == 0 ? 0 : profitmoneys / salemoneys;
+                float rebates = salecounts == 0 ? 0 : iter.rebates / salecounts;
                 dataGridView1.Rows.Add(new object[] {
                     dataGridView1.Rows.Count + 1,
                     iter.gooditem.number, 
@@ -280,7 +286,7 @@ namespace InventoryWinPro.posreports
                     iter.backmoneys,
                     salecounts,
                     salemoneys,
-                    GlobalFunc.getSmartF2(salemoneys/salecounts),
+                    GlobalFunc.getSmartF2(salecounts == 0 ? 0 : salemoneys/salecounts),
                     GlobalFunc.getSmartF2(profitmoneys),
                     GlobalFunc.getSmartF2(profitmoneyskc*100.0f),
                     GlobalFunc.getSmartF2(rebates)
@@ -299,8 +305,8 @@ namespace InventoryWinPro.posreports
 
             float xx1 = allsalecounts - allbackcounts;
             float xx2 = allsalemoneys - allbackmoneys;
-            float xx3 = allprofitmoneys / xx2;
-            float xx4 = allrebates / xx1;
+            float xx3 = xx2 == 0 ? 0 : allprofitmoneys / xx2;
+            float xx4 = xx1 == 0 ? 0 : allrebates / xx1;
             dataGridView1.Rows.Add(new object[] {
                     "合计",
                     "",
@@ -314,7 +320,7 @@ namespace InventoryWinPro.posreports
                     allbackmoneys,
                     xx1, 
                     xx2, 
-                    GlobalFunc.getSmartF2(xx2/xx1),
+                    GlobalFunc.getSmartF2(xx1 == 0 ? 0 : xx2/xx1),
                     GlobalFunc.getSmartF2(allprofitmoneys),
                     GlobalFunc.getSmartF2(xx3*100.0f),
                     GlobalFunc.getSmartF2(xx4)
@@ -406,7 +412,7 @@ namespace InventoryWinPro.posreports
                 int billcounts = iter.salebillcounts - iter.backbillcounts;
                 float money_tt = iter.salemoneys - iter.backmoneys;
                 float profitmoneys = money_tt - iter.costmoneys;
-                float profitmoneyskc = profitmoneys / money_tt;
+                float profitmoneyskc = money_tt == 0 ? 0 : profitmoneys / money_tt;
                 dataGridView1.Rows.Add(new object[] {
                     dataGridView1.Rows.Count + 1,
                     iter.day, 
@@ -416,7 +422,7 @@ namespace InventoryWinPro.posreports
                     iter.backmoneys,
                     billcounts,
                     money_tt,
-                    GlobalFunc.getSmartF2(money_tt/billcounts),
+                    GlobalFunc.getSmartF2(billcounts == 0 ? 0 : money_tt/billcounts),
                     GlobalFunc.getSmartF2(profitmoneys),
                     GlobalFunc.getSmartF2(profitmoneyskc*100.0f)
                 });
@@ -428,7 +434,7 @@ namespace InventoryWinPro.posreports
             }
             int xx1 = allbillcounts - allbackbillcounts;
             float xx2 = allmoneys - allbackmoneys;
-            float xx3 = allprofitmoneys / xx2;
+            float xx3 = xx2 == 0 ? 0 : allprofitmoneys / xx2;
 
             dataGridView1.Rows.Add(new object[] {
                     "合计",
@@ -439,7 +445,7 @@ namespace InventoryWinPro.posreports
                     allbackmoneys,
                     xx1,
                     xx2,
-                    GlobalFunc.getSmartF2(xx2/xx1),
+                    GlobalFunc.getSmartF2(xx1 == 0 ? 0 : xx2/xx1),
                     GlobalFunc.getSmartF2(allprofitmoneys),
                     GlobalFunc.getSmartF2(xx3*100.0f)
                 });
@@ -568,12 +574,14 @@ namespace InventoryWinPro.posreports
                     _stopdtString = f.getStopDt();
 
                     getTongjiDatas();
+                    f.Dispose();
                 }
                 else
                 {
                     label_dt.Text = "";
                     label_detail.Text = "";
                     dataGridView1.Rows.Clear();
+                    f.Dispose();
                     return;
                 }
 

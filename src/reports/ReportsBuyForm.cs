@@ -193,12 +193,18 @@ namespace InventoryWinPro.reports
         {
             // Paints the whole item background first, then draws the text vertically centred in
             // the item bounds.
-            e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
+            using (SolidBrush back = new SolidBrush(e.BackColor))
+            {
+                e.Graphics.FillRectangle(back, e.Bounds);
+            }
             if (e.Index >= 0)
             {
-                StringFormat sf = new StringFormat();
-                sf.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, sf);
+                using (StringFormat sf = new StringFormat())
+                using (SolidBrush fore = new SolidBrush(e.ForeColor))
+                {
+                    sf.LineAlignment = StringAlignment.Center;
+                    e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, fore, e.Bounds, sf);
+                }
             }
 
             e.DrawFocusRectangle();
@@ -294,7 +300,7 @@ namespace InventoryWinPro.reports
                         item.gooditem.unit,
                         item.realcounts,
                         item.realmoneys,
-                        GlobalFunc.getSmartF2(item.realmoneys / item.realcounts)
+                        GlobalFunc.getSmartF2(item.realcounts == 0 ? 0 : item.realmoneys / item.realcounts)
                     );
 
                 realnummmm += item.realcounts;
@@ -312,7 +318,7 @@ namespace InventoryWinPro.reports
                         "",
                         realnummmm,
                         realmoneyyyy,
-                        GlobalFunc.getSmartF2(realmoneyyyy / realnummmm)
+                        GlobalFunc.getSmartF2(realnummmm == 0 ? 0 : realmoneyyyy / realnummmm)
                     );
 
             this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].Selected = true;
@@ -598,6 +604,7 @@ namespace InventoryWinPro.reports
                             label_detail.Text = "";
                             dataGridView1.Rows.Clear();
                         }
+                        chooseDialog.Dispose();
                     }
                     break;
                 default:

@@ -185,15 +185,21 @@ namespace InventoryWinPro.reports
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
         {
             // 绘制背景
-            e.Graphics.FillRectangle(new SolidBrush(e.BackColor), e.Bounds);
+            using (SolidBrush back = new SolidBrush(e.BackColor))
+            {
+                e.Graphics.FillRectangle(back, e.Bounds);
+            }
 
             // Index is -1 when the list has no items to draw, so only the background and focus box
             // are painted.
             if (e.Index >= 0)
             {
-                StringFormat format = new StringFormat();
-                format.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, format);
+                using (StringFormat format = new StringFormat())
+                using (SolidBrush fore = new SolidBrush(e.ForeColor))
+                {
+                    format.LineAlignment = StringAlignment.Center;
+                    e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, fore, e.Bounds, format);
+                }
             }
             // 绘制焦点框
             e.DrawFocusRectangle();
@@ -279,7 +285,7 @@ namespace InventoryWinPro.reports
                 // total can therefore differ from the amount shown in the summary label, which
                 // sums bill money.
                 float profit =  goodsitem.realmoneys-goodsitem.costmoneys;
-                float profitrate = profit / goodsitem.realmoneys;
+                float profitrate = goodsitem.realmoneys == 0 ? 0 : profit / goodsitem.realmoneys;
                 // AllowUserToAddRows is false, so Rows.Count equals the rows added so far and
                 // gives a 1-based serial.
                 dataGridView1.Rows.Add((dataGridView1.Rows.Count + 1),
@@ -290,7 +296,7 @@ namespace InventoryWinPro.reports
                     goodsitem.gooditem.unit,
                     goodsitem.realcounts,
                     goodsitem.realmoneys,
-                    GlobalFunc.getSmartF2(goodsitem.realmoneys/goodsitem.realcounts),
+                    GlobalFunc.getSmartF2(goodsitem.realcounts == 0 ? 0 : goodsitem.realmoneys/goodsitem.realcounts),
                     GlobalFunc.getSmartF2(profit),
                     GlobalFunc.getSmartF2(profitrate * 100));
 
@@ -301,11 +307,11 @@ namespace InventoryWinPro.reports
             }
             // The overall margin is total profit over total revenue, not an average of the row
             // margins.
-            float allProfitRate = allProfitMoneys / allRealMoneys;
+            float allProfitRate = allRealMoneys == 0 ? 0 : allProfitMoneys / allRealMoneys;
             dataGridView1.Rows.Add("合计", "", "", "", "", "",
                     allRealCounts,
                     allRealMoneys, 
-                    GlobalFunc.getSmartF2(allRealMoneys / allRealCounts),
+                    GlobalFunc.getSmartF2(allRealCounts == 0 ? 0 : allRealMoneys / allRealCounts),
                     GlobalFunc.getSmartF2(allProfitMoneys),
                     GlobalFunc.getSmartF2(allProfitRate*100));
             // Selects the total row, which is always the last row added.
@@ -654,6 +660,7 @@ namespace InventoryWinPro.reports
                             label_detail.Text = "";
                             dataGridView1.Rows.Clear();
                         }
+                        dtdlg.Dispose();
                     }
                     break;
             }

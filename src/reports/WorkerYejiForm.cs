@@ -379,6 +379,7 @@ namespace InventoryWinPro.reports
                         {
                             label_dt.Text = "";
                         }
+                        dialog.Dispose();
                         break;
                     }
                 default:
