@@ -47,14 +47,14 @@ namespace InventoryWinPro
         /// </summary>
         private void button_goodsmanage_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.GoodsManage from = new InventoryWinPro.manage.GoodsManage();
-            from.ShowDialog();
+            InventoryWinPro.manage.GoodsManage form = new InventoryWinPro.manage.GoodsManage();
+            form.ShowDialog();
         }
 
         private void button_goodstype_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.GoodsTypeForm from = new InventoryWinPro.manage.GoodsTypeForm();
-            from.ShowDialog();
+            InventoryWinPro.manage.GoodsTypeForm form = new InventoryWinPro.manage.GoodsTypeForm();
+            form.ShowDialog();
         }
 
         /// <summary>
@@ -80,138 +80,138 @@ namespace InventoryWinPro
 
         private void button_unitset_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.UnitsForm from = new InventoryWinPro.manage.UnitsForm();
-            from.ShowDialog();
+            InventoryWinPro.manage.UnitsForm form = new InventoryWinPro.manage.UnitsForm();
+            form.ShowDialog();
         }
 
         private void button_customermanage_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.CustomerManage from = new InventoryWinPro.manage.CustomerManage();
-            from.ShowDialog();
+            InventoryWinPro.manage.CustomerManage form = new InventoryWinPro.manage.CustomerManage();
+            form.ShowDialog();
         }
 
         private void button_customertype_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.CustomerTypeForm from = new InventoryWinPro.manage.CustomerTypeForm();
-            from.ShowDialog();
+            InventoryWinPro.manage.CustomerTypeForm form = new InventoryWinPro.manage.CustomerTypeForm();
+            form.ShowDialog();
         }
 
         private void button_suppliermanage_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.SupplierManage from = new InventoryWinPro.manage.SupplierManage();
-            from.ShowDialog();
+            InventoryWinPro.manage.SupplierManage form = new InventoryWinPro.manage.SupplierManage();
+            form.ShowDialog();
         }
 
         private void button_suppliertype_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.SupplierTypeForm from = new InventoryWinPro.manage.SupplierTypeForm();
-            from.ShowDialog();
+            InventoryWinPro.manage.SupplierTypeForm form = new InventoryWinPro.manage.SupplierTypeForm();
+            form.ShowDialog();
         }
 
         private void button_workermanage_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.WorkersForm from = new InventoryWinPro.manage.WorkersForm();
-            from.ShowDialog();
+            InventoryWinPro.manage.WorkersForm form = new InventoryWinPro.manage.WorkersForm();
+            form.ShowDialog();
         }
 
         private void button_sale_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.SaleBillsForm from = new InventoryWinPro.business.SaleBillsForm(false);
-            from.ShowDialog();
+            InventoryWinPro.business.SaleBillsForm form = new InventoryWinPro.business.SaleBillsForm(false);
+            form.ShowDialog();
         }
 
         private void button_add_salebill_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.SaleForm from = new InventoryWinPro.business.SaleForm();
-            from.ShowDialog();
+            InventoryWinPro.business.SaleForm form = new InventoryWinPro.business.SaleForm();
+            form.ShowDialog();
         }
 
         private void button_help_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.setting.HelpForm from = new InventoryWinPro.setting.HelpForm();
-            from.ShowDialog();
+            InventoryWinPro.setting.HelpForm form = new InventoryWinPro.setting.HelpForm();
+            form.ShowDialog();
         }
         /// <summary>
         /// 结算账户
         /// </summary>
         private void button_settleaccount_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.manage.SettleAccountsForm from = new InventoryWinPro.manage.SettleAccountsForm();
-            from.ShowDialog();
+            InventoryWinPro.manage.SettleAccountsForm form = new InventoryWinPro.manage.SettleAccountsForm();
+            form.ShowDialog();
         }
         /// <summary>
         /// 会员管理
         /// </summary>
         private void button_huiyuan_Click(object sender, EventArgs e)
         {
-            InventoryLib.huiyuan.HuiyuanForm from = new InventoryLib.huiyuan.HuiyuanForm(false);
-            from.ShowDialog();
+            InventoryLib.huiyuan.HuiyuanForm form = new InventoryLib.huiyuan.HuiyuanForm(false);
+            form.ShowDialog();
         }
         /// <summary>
         /// 进货
         /// </summary>
         private void button_buy_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.BuyBillsForm from = new InventoryWinPro.business.BuyBillsForm(false);
-            from.ShowDialog();
+            InventoryWinPro.business.BuyBillsForm form = new InventoryWinPro.business.BuyBillsForm(false);
+            form.ShowDialog();
         }
         /// <summary>
         /// 快捷进货开单
         /// </summary>
         private void button_add_buybill_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.BuyForm from = new InventoryWinPro.business.BuyForm();
-            from.ShowDialog();
+            InventoryWinPro.business.BuyForm form = new InventoryWinPro.business.BuyForm();
+            form.ShowDialog();
         }
 
         private void button_saleback_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.SaleBacksForm from = new InventoryWinPro.business.SaleBacksForm();
-            from.ShowDialog();
+            InventoryWinPro.business.SaleBacksForm form = new InventoryWinPro.business.SaleBacksForm();
+            form.ShowDialog();
         }
 
         private void button_add_saleback_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.SaleBack from = new InventoryWinPro.business.SaleBack();
-            from.ShowDialog();
+            InventoryWinPro.business.SaleBack form = new InventoryWinPro.business.SaleBack();
+            form.ShowDialog();
         }
 
         private void button_buyback_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.BuyBacksForm from = new InventoryWinPro.business.BuyBacksForm();
-            from.ShowDialog();
+            InventoryWinPro.business.BuyBacksForm form = new InventoryWinPro.business.BuyBacksForm();
+            form.ShowDialog();
         }
         /// <summary>
         /// 快捷进货退货开单
         /// </summary>
         private void button_add_buyback_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.BuyBack from = new InventoryWinPro.business.BuyBack();
-            from.ShowDialog();
+            InventoryWinPro.business.BuyBack form = new InventoryWinPro.business.BuyBack();
+            form.ShowDialog();
         }
         /// <summary>
         /// 日常收支
         /// </summary>
         private void button_shouzhi_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.DailyShouzhiForm from = new InventoryWinPro.business.DailyShouzhiForm();
-            from.ShowDialog();
+            InventoryWinPro.business.DailyShouzhiForm form = new InventoryWinPro.business.DailyShouzhiForm();
+            form.ShowDialog();
         }
         /// <summary>
         /// 客户应收款
         /// </summary>
         private void button_receivable_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.ReceivableBillsForm from = new InventoryWinPro.business.ReceivableBillsForm();
-            from.ShowDialog();
+            InventoryWinPro.business.ReceivableBillsForm form = new InventoryWinPro.business.ReceivableBillsForm();
+            form.ShowDialog();
         }
         /// <summary>
         /// 快捷客户应收款
         /// </summary>
         private void button_add_receivable_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.ReceivableForm from = new InventoryWinPro.business.ReceivableForm(-1);
-            from.ShowDialog();
+            InventoryWinPro.business.ReceivableForm form = new InventoryWinPro.business.ReceivableForm(-1);
+            form.ShowDialog();
         }
 
         /// <summary>
@@ -219,36 +219,35 @@ namespace InventoryWinPro
         /// </summary>
         private void button_payment_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.PaymentBillsForm from = new InventoryWinPro.business.PaymentBillsForm();
-            from.ShowDialog();
+            InventoryWinPro.business.PaymentBillsForm form = new InventoryWinPro.business.PaymentBillsForm();
+            form.ShowDialog();
         }
         /// <summary>
         /// 快捷供应商应付款
         /// </summary>
         private void button_add_payment_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.PaymentForm from = new InventoryWinPro.business.PaymentForm(-1);
-            from.ShowDialog();
+            InventoryWinPro.business.PaymentForm form = new InventoryWinPro.business.PaymentForm(-1);
+            form.ShowDialog();
         }
 
         private void button_pandian_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.PandianBillsForm from = new InventoryWinPro.business.PandianBillsForm();
-            from.ShowDialog();
+            InventoryWinPro.business.PandianBillsForm form = new InventoryWinPro.business.PandianBillsForm();
+            form.ShowDialog();
         }
 
         private void button_add_pandian_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.business.PandianForm from = new InventoryWinPro.business.PandianForm();
-            from.ShowDialog();
+            InventoryWinPro.business.PandianForm form = new InventoryWinPro.business.PandianForm();
+            form.ShowDialog();
         }
 
         private void button_sync_Click(object sender, EventArgs e)
         {
             // The message appears only when the sync reports success; a false result shows nothing
             // from here.
-            bool b = GlobalFunc.syncServerDataOnce();
-            if (b == true)
+            if (GlobalFunc.syncServerDataOnce())
             {
                 MessageBox.Show("同步完成");
             }
@@ -256,38 +255,38 @@ namespace InventoryWinPro
 
         private void button_sale_reports_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.reports.ReportsSaleForm from = new InventoryWinPro.reports.ReportsSaleForm();
-            from.ShowDialog();
+            InventoryWinPro.reports.ReportsSaleForm form = new InventoryWinPro.reports.ReportsSaleForm();
+            form.ShowDialog();
         }
 
         private void button_buy_reports_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.reports.ReportsBuyForm from = new InventoryWinPro.reports.ReportsBuyForm();
-            from.ShowDialog();
+            InventoryWinPro.reports.ReportsBuyForm form = new InventoryWinPro.reports.ReportsBuyForm();
+            form.ShowDialog();
         }
 
         private void button_jinyingzhuangkuang_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.reports.JinYinZhuangKuangForm from = new InventoryWinPro.reports.JinYinZhuangKuangForm();
-            from.ShowDialog();
+            InventoryWinPro.reports.JinYinZhuangKuangForm form = new InventoryWinPro.reports.JinYinZhuangKuangForm();
+            form.ShowDialog();
         }
 
         private void button_profit_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.reports.ProfitForm from = new InventoryWinPro.reports.ProfitForm();
-            from.ShowDialog();
+            InventoryWinPro.reports.ProfitForm form = new InventoryWinPro.reports.ProfitForm();
+            form.ShowDialog();
         }
 
         private void button_workeryeji_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.reports.WorkerYejiForm from = new InventoryWinPro.reports.WorkerYejiForm();
-            from.ShowDialog();
+            InventoryWinPro.reports.WorkerYejiForm form = new InventoryWinPro.reports.WorkerYejiForm();
+            form.ShowDialog();
         }
 
         private void button_accountwater_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.reports.AccountWaterForm from = new InventoryWinPro.reports.AccountWaterForm();
-            from.ShowDialog();
+            InventoryWinPro.reports.AccountWaterForm form = new InventoryWinPro.reports.AccountWaterForm();
+            form.ShowDialog();
         }
 
         private void button_changepass_Click(object sender, EventArgs e)
@@ -296,8 +295,8 @@ namespace InventoryWinPro
             // message instead.
             if (GlobalVar._login_administrator == true)
             {
-                InventoryWinPro.setting.ChangePasswordForm from = new InventoryWinPro.setting.ChangePasswordForm();
-                from.ShowDialog();
+                InventoryWinPro.setting.ChangePasswordForm form = new InventoryWinPro.setting.ChangePasswordForm();
+                form.ShowDialog();
             }
             else
                 MessageBox.Show("管理员密码只能管理员修改！");
@@ -337,33 +336,33 @@ namespace InventoryWinPro
         
         private void button_possale_reports_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.posreports.POSReportsSaleForm from = new InventoryWinPro.posreports.POSReportsSaleForm();
-            from.ShowDialog();
+            InventoryWinPro.posreports.POSReportsSaleForm form = new InventoryWinPro.posreports.POSReportsSaleForm();
+            form.ShowDialog();
         }
 
         private void button_posjinyingzhuangkuang_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.posreports.POSJinYinZhuangKuangForm from = new InventoryWinPro.posreports.POSJinYinZhuangKuangForm();
-            from.ShowDialog();
+            InventoryWinPro.posreports.POSJinYinZhuangKuangForm form = new InventoryWinPro.posreports.POSJinYinZhuangKuangForm();
+            form.ShowDialog();
         }
 
         private void button_posworkeryeji_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.posreports.POSWorkerYejiForm from = new InventoryWinPro.posreports.POSWorkerYejiForm();
-            from.ShowDialog();
+            InventoryWinPro.posreports.POSWorkerYejiForm form = new InventoryWinPro.posreports.POSWorkerYejiForm();
+            form.ShowDialog();
         }
 
         private void button_shouyingreport_Click(object sender, EventArgs e)
         {
-            InventoryWinPro.posreports.POSWorkerShouyinForm from = new InventoryWinPro.posreports.POSWorkerShouyinForm();
-            from.ShowDialog();
+            InventoryWinPro.posreports.POSWorkerShouyinForm form = new InventoryWinPro.posreports.POSWorkerShouyinForm();
+            form.ShowDialog();
         }
 
         private void button_pospaytypeset_Click(object sender, EventArgs e)
         {
 
-            InventoryWinPro.setting.PosPayType from = new InventoryWinPro.setting.PosPayType();
-            from.ShowDialog();
+            InventoryWinPro.setting.PosPayType form = new InventoryWinPro.setting.PosPayType();
+            form.ShowDialog();
         }
         /// <summary>
         /// Lets the default handler draw the frame first, then paints a green band over the title
@@ -380,12 +379,12 @@ namespace InventoryWinPro
                 // ReleaseDC.
                 IntPtr hDC = GetWindowDC(m.HWnd);
                 // A zero handle means no DC was obtained, so nothing is drawn.
-                if ((int)hDC != 0)
+                if (hDC != IntPtr.Zero)
                 {
                     Graphics g = Graphics.FromHdc(hDC);
                     // Spans the full window width and the caption height plus 3 pixels to take in
                     // the top border; a 23-pixel caption gives a 26-pixel band.
-                    Rectangle rect = new Rectangle(0, 0, this.Width, SystemInformation.CaptionHeight + 3 + 0);
+                    Rectangle rect = new Rectangle(0, 0, this.Width, SystemInformation.CaptionHeight + 3);
                     g.FillRectangle(Brushes.Green, rect);
                     g.Flush();
                     g.Dispose();
@@ -397,8 +396,8 @@ namespace InventoryWinPro
 
         private void button_systemset_Click(object sender, EventArgs e)
         {
-            SystemSetForm from = new SystemSetForm();
-            from.ShowDialog();   
+            SystemSetForm form = new SystemSetForm();
+            form.ShowDialog();   
         }
     }
 }
