@@ -209,8 +209,8 @@ namespace InventoryWinPro
         }
         private void button_salebacksmanage_Click(object sender, EventArgs e)
         {
-            SaleBacksForm bbForm = new SaleBacksForm();
-            bbForm.ShowDialog();
+            SaleBacksForm sbForm = new SaleBacksForm();
+            sbForm.ShowDialog();
         }
         private void button_buybacksmanage_Click(object sender, EventArgs e)
         {
@@ -230,14 +230,14 @@ namespace InventoryWinPro
 
         private void button_buybill_Click(object sender, EventArgs e)
         {
-            BuyForm sbForm = new BuyForm();
-            sbForm.ShowDialog();
+            BuyForm bbForm = new BuyForm();
+            bbForm.ShowDialog();
         }
 
         private void button_buyback_Click(object sender, EventArgs e)
         {
-            BuyBack sbForm = new BuyBack();
-            sbForm.ShowDialog();
+            BuyBack bbForm = new BuyBack();
+            bbForm.ShowDialog();
         }
         private void button_pandianbill_Click(object sender, EventArgs e)
         {
