@@ -449,7 +449,6 @@ namespace InventoryWinPro
                 "登录帮助",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 
         }
-        /*--开始的部分--*/
         private void startTimer(string text="")//开始等待登录成功,登录界面被屏蔽
         {
             bt_enter.Enabled = false;
@@ -515,7 +514,6 @@ namespace InventoryWinPro
                 flowcount++;
             }
         }
-        /*--结束的部分--*/
 
         private void LoginForm_FormClosing(object sender, FormClosingEventArgs e)
         {
