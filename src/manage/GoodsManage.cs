@@ -149,7 +149,7 @@ namespace InventoryWinPro.manage
 
         /// <summary>
         /// Each query gets a fresh one-shot timer that fires about 1 ms after start. The grid is
-        /// then filled tick by tick from turnImage.
+        /// then filled tick by tick from turnGoods.
         /// </summary>
         private void createTimer()
         {
@@ -172,9 +172,9 @@ namespace InventoryWinPro.manage
             {
                 // The Elapsed handler runs on a thread-pool thread, so each batch is marshalled to
                 // the UI thread with a blocking Invoke. Any exception, from Invoke or from inside
-                // turnImage, is dropped here. If it is thrown before the restart at the end of
-                // turnImage, the fill stops there.
-                this.Invoke(new stuInfoDelegate(turnImage));
+                // turnGoods, is dropped here. If it is thrown before the restart at the end of
+                // turnGoods, the fill stops there.
+                this.Invoke(new stuInfoDelegate(turnGoods));
             }
             catch
             {
@@ -184,7 +184,7 @@ namespace InventoryWinPro.manage
         /// <summary>
         /// 分批把商品加入表格并统计库存,(为了安全访问控件,这个函数在主线程中运行)
         /// </summary>
-        private void turnImage()
+        private void turnGoods()
         {
             string key = this.textBox1.Text;
             string selected_number = getCurrentNumber();
