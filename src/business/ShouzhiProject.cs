@@ -64,8 +64,8 @@ namespace InventoryWinPro.business
             this.dataGridView_out.Rows.Clear();
             for (int i = 0; i < this._outItems.Count; i++)
             {
-                ShouzhiItem pig = this._outItems[i];
-                this.dataGridView_out.Rows.Add(new object[] { pig.name });
+                ShouzhiItem it = this._outItems[i];
+                this.dataGridView_out.Rows.Add(new object[] { it.name });
             }
         }
 
