@@ -287,8 +287,8 @@ namespace InventoryWinPro.reports
                 }
             }
 
-            float realnummmm = 0;
-            float realmoneyyyy = 0;
+            float allrealcounts = 0;
+            float allrealmoneys = 0;
             foreach (reportGoodsItem item in hashgoodItems)
             {
                 this.dataGridView1.Rows.Add(
@@ -303,8 +303,8 @@ namespace InventoryWinPro.reports
                         GlobalFunc.getSmartF2(item.realcounts == 0 ? 0 : item.realmoneys / item.realcounts)
                     );
 
-                realnummmm += item.realcounts;
-                realmoneyyyy += item.realmoneys;
+                allrealcounts += item.realcounts;
+                allrealmoneys += item.realmoneys;
             }
 
             // The totals row puts text in the serial column. It is always added last, even when
@@ -316,9 +316,9 @@ namespace InventoryWinPro.reports
                         "",
                         "",
                         "",
-                        realnummmm,
-                        realmoneyyyy,
-                        GlobalFunc.getSmartF2(realnummmm == 0 ? 0 : realmoneyyyy / realnummmm)
+                        allrealcounts,
+                        allrealmoneys,
+                        GlobalFunc.getSmartF2(allrealcounts == 0 ? 0 : allrealmoneys / allrealcounts)
                     );
 
             this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].Selected = true;
@@ -357,7 +357,7 @@ namespace InventoryWinPro.reports
             }
             // Every return bill subtracts one from its supplier's bill count, so a supplier with
             // only returns in the period shows a negative count.
-            item.realbillcounts += sign * 1;
+            item.realbillcounts += sign;
             item.realmoneys += sign * sitem.money;
             item.youhuimoneys += sign * sitem.youhui;
 
@@ -376,7 +376,7 @@ namespace InventoryWinPro.reports
                 diejiaOneSupplierToOnlyList(hashsupplierItems, backitem, false);
             }
             // This is used only to accumulate the totals row, and its supplier number stays empty.
-            reportSupplierItem snum = new reportSupplierItem();
+            reportSupplierItem tongjiitem = new reportSupplierItem();
             foreach (reportSupplierItem item in hashsupplierItems)
             {
                 this.dataGridView1.Rows.Add(
@@ -387,18 +387,18 @@ namespace InventoryWinPro.reports
                             item.realmoneys,
                             item.youhuimoneys
                         );
-                snum.realbillcounts += item.realbillcounts;
-                snum.realmoneys += item.realmoneys;
-                snum.youhuimoneys += item.youhuimoneys;
+                tongjiitem.realbillcounts += item.realbillcounts;
+                tongjiitem.realmoneys += item.realmoneys;
+                tongjiitem.youhuimoneys += item.youhuimoneys;
             }
 
             this.dataGridView1.Rows.Add(
                             "合计",
                             "",
                             "",
-                            snum.realbillcounts,
-                            snum.realmoneys,
-                            snum.youhuimoneys
+                            tongjiitem.realbillcounts,
+                            tongjiitem.realmoneys,
+                            tongjiitem.youhuimoneys
                         );
             this.dataGridView1.Rows[this.dataGridView1.Rows.Count - 1].Selected = true;
         }
@@ -436,7 +436,7 @@ namespace InventoryWinPro.reports
                 item.day = day;
                 hashdayItems.Add(item);
             }
-            item.realbillcounts += sign * 1;
+            item.realbillcounts += sign;
             item.realmoneys += sign * sitem.money;
 
         }
@@ -629,10 +629,10 @@ namespace InventoryWinPro.reports
             {
                 filename = "进货统计报表（按日期）.xls";
             }
-            List<String> strlist = new List<string>();
-            strlist.Add(this.label_dt.Text);
+            List<String> titles = new List<string>();
+            titles.Add(this.label_dt.Text);
 
-            List<String> strlist2 = new List<string>();
+            List<String> footers = new List<string>();
             // Only the by-goods export carries the summary lines. The other two groupings export
             // just the date range and the table.
             if (index == 0)
@@ -642,29 +642,29 @@ namespace InventoryWinPro.reports
                 String[] ss = this.label_detail.Text.Split(new char[] { '\n' });
                 for (int i = 0; i < ss.Length; ++i)
                 {
-                    strlist2.Add(ss[i]);
+                    footers.Add(ss[i]);
                 }
             }
-            InventoryLib.utils.ExcelWork.ExportExcels(filename, this.dataGridView1, strlist, strlist2);
+            InventoryLib.utils.ExcelWork.ExportExcels(filename, this.dataGridView1, titles, footers);
         }
 
         private void button_print_Click(object sender, EventArgs e)
         {
-            String filename = "";
+            String printtitle = "";
             int index = this.listBox1.SelectedIndex;
             if (index == 0)
             {
-                filename = "进货统计报表（按商品）";
+                printtitle = "进货统计报表（按商品）";
             }
             else if (1 == index)
             {
-                filename = "进货统计报表（按供应商）";
+                printtitle = "进货统计报表（按供应商）";
             }
             else if (2 == index)
             {
-                filename = "进货统计报表（按日期）";
+                printtitle = "进货统计报表（按日期）";
             }
-            new InventoryLib.print.PrintDataGridView().Print(this.dataGridView1, filename, this.label_dt.Text.ToString(), true);
+            new InventoryLib.print.PrintDataGridView().Print(this.dataGridView1, printtitle, this.label_dt.Text, true);
         }
 
         protected override void Dispose(bool disposing)

@@ -343,7 +343,7 @@ namespace InventoryWinPro.reports
             }
             // Each return bill takes one off the customer's bill count, so a customer with only
             // returns shows a negative count.
-            reportitem.realbillcounts = reportitem.realbillcounts + 1 * _sign_;
+            reportitem.realbillcounts = reportitem.realbillcounts + _sign_;
             reportitem.realmoneys = reportitem.realmoneys + _sign_ * sitem.money;
 
             reportitem.youhuimoneys = reportitem.youhuimoneys + _sign_ * sitem.youhui;
@@ -460,7 +460,7 @@ namespace InventoryWinPro.reports
                 // sales.
                 hashdayItems.Add(reportitem);
             }
-            reportitem.realbillcounts = reportitem.realbillcounts + 1 * _sign_;
+            reportitem.realbillcounts = reportitem.realbillcounts + _sign_;
             reportitem.realmoneys = reportitem.realmoneys + _sign_ * sitem.money;
 
             reportitem.costmoneys += _sign_ * costmoneys;
@@ -711,7 +711,7 @@ namespace InventoryWinPro.reports
             }
 
             PrintDataGridView pdgv = new PrintDataGridView();
-            pdgv.Print(dataGridView1, printtitle, label_dt.Text.ToString(), true);
+            pdgv.Print(dataGridView1, printtitle, label_dt.Text, true);
         }
     }
 }

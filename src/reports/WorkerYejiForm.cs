@@ -154,7 +154,7 @@ namespace InventoryWinPro.reports
                 hashworkerItems.Add(item);
             }
 
-            item.realbillcounts += (zhengfuliang * 1);
+            item.realbillcounts += zhengfuliang;
             item.realmoneys += (zhengfuliang * sitem.money);
             item.costmoneys += (zhengfuliang * costmoneys);
 
@@ -326,28 +326,28 @@ namespace InventoryWinPro.reports
                         DateTime dt = DateTime.Now;
                         int year = dt.Year;
                         int month = dt.Month;
-                        int quarterInAMonth = 0;//季度第一月
+                        int quarterFirstMonth = 0;//季度第一月
                         if (month >= 1 && month <= 3)
                         {
-                            quarterInAMonth = 1;
+                            quarterFirstMonth = 1;
                         }
                         else if (month >= 4 && month <= 6)
                         {
-                            quarterInAMonth = 4;
+                            quarterFirstMonth = 4;
                         }
                         else if (month >= 7 && month <= 9)
                         {
-                            quarterInAMonth = 7;
+                            quarterFirstMonth = 7;
                         }
                         else if (month >= 10 && month <= 12)
                         {
-                            quarterInAMonth = 10;
+                            quarterFirstMonth = 10;
                         }
                         int day = 1;
                         // Built by concatenation rather than ToString, so month and day carry no
                         // leading zero (for example "-4-1 0:0:0" in the second quarter). The
                         // colons here are literal characters.
-                        _startdtString = year + "-" + quarterInAMonth + "-" + day + " 0:0:0";
+                        _startdtString = year + "-" + quarterFirstMonth + "-" + day + " 0:0:0";
                         _stopdtString = DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
                         //查询接口数据
                         getTongjiDatas();
@@ -418,7 +418,7 @@ namespace InventoryWinPro.reports
         {
             PrintDataGridView printer = new PrintDataGridView();
             // The period label is printed under the title.
-            printer.Print(dataGridView1, "员工业绩报表",label_dt.Text.ToString(),true);
+            printer.Print(dataGridView1, "员工业绩报表",label_dt.Text,true);
         }
 
         protected override void Dispose(bool disposing)
