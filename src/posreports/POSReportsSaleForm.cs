@@ -181,7 +181,7 @@ namespace InventoryWinPro.posreports
                     strFormat.LineAlignment = StringAlignment.Center;
                     e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, fore, e.Bounds, strFormat);
                 }
-            };
+            }
             e.DrawFocusRectangle();//焦点框
         }
 
@@ -221,7 +221,7 @@ namespace InventoryWinPro.posreports
             // 10*3*90/100 = 27.
             float onegoodmoney = pitem.price * pitem.count * pitem.rebate / 100.0f;
             // Only model -1 is a return bill; any other value counts as a sale.
-            int model1 = (-1 == model) ? (-1) : 1;
+            int sign = (-1 == model) ? (-1) : 1;
             
             if (-1 == model)      //=退货单
             {
@@ -234,9 +234,9 @@ namespace InventoryWinPro.posreports
                 hiter.salemoneys += onegoodmoney;
             }
             ///打扣数据
-            hiter.rebates += model1 * pitem.count * pitem.rebate;
+            hiter.rebates += sign * pitem.count * pitem.rebate;
             ///成本
-            hiter.costmoneys += model1 * pitem.count * pitem.cost;
+            hiter.costmoneys += sign * pitem.count * pitem.cost;
         }
 
         /// <summary>
@@ -292,8 +292,8 @@ namespace InventoryWinPro.posreports
                     GlobalFunc.getSmartF2(rebates)
                 });
                 // The total row sums the raw sale and return columns, but it sums profit per
-                // product. allrebates carries the signed count*rebate, so xx4 is the weighted
-                // average discount over all goods.
+                // product. allrebates carries the signed count*rebate, so allrebaterate is the
+                // weighted average discount over all goods.
                 allsalecounts += iter.salecounts;
                 allsalemoneys += iter.salemoneys;
                 allbackcounts += iter.backcounts;
@@ -303,10 +303,10 @@ namespace InventoryWinPro.posreports
                 allrebates += iter.rebates;
             }
 
-            float xx1 = allsalecounts - allbackcounts;
-            float xx2 = allsalemoneys - allbackmoneys;
-            float xx3 = xx2 == 0 ? 0 : allprofitmoneys / xx2;
-            float xx4 = xx1 == 0 ? 0 : allrebates / xx1;
+            float allrealcounts = allsalecounts - allbackcounts;
+            float allrealmoneys = allsalemoneys - allbackmoneys;
+            float allprofitrate = allrealmoneys == 0 ? 0 : allprofitmoneys / allrealmoneys;
+            float allrebaterate = allrealcounts == 0 ? 0 : allrebates / allrealcounts;
             dataGridView1.Rows.Add(new object[] {
                     "合计",
                     "",
@@ -318,12 +318,12 @@ namespace InventoryWinPro.posreports
                     allsalemoneys,
                     allbackcounts,
                     allbackmoneys,
-                    xx1, 
-                    xx2, 
-                    GlobalFunc.getSmartF2(xx1 == 0 ? 0 : xx2/xx1),
+                    allrealcounts, 
+                    allrealmoneys, 
+                    GlobalFunc.getSmartF2(allrealcounts == 0 ? 0 : allrealmoneys/allrealcounts),
                     GlobalFunc.getSmartF2(allprofitmoneys),
-                    GlobalFunc.getSmartF2(xx3*100.0f),
-                    GlobalFunc.getSmartF2(xx4)
+                    GlobalFunc.getSmartF2(allprofitrate*100.0f),
+                    GlobalFunc.getSmartF2(allrebaterate)
                 });
             // The total row is always the last row, so it is the one highlighted. Export and
             // printing include it as an ordinary row.
@@ -337,7 +337,7 @@ namespace InventoryWinPro.posreports
         private void diejiaOneDayToOnlyList(List<reportDayItem> hashdayItems, PosBillItem positem, float costmoneys)
         {
             //分解日期
-            reportDayItem tmp = null;
+            reportDayItem dayitem = null;
             // The day key is the first 10 characters of dt, so dt must begin with "yyyy-MM-dd".
             // Substring throws if dt is shorter than 10 characters.
             string daystr = positem.dt.Substring(0, 10);
@@ -345,33 +345,33 @@ namespace InventoryWinPro.posreports
             {
                 if (iter.day.CompareTo(daystr) == 0)
                 {
-                    tmp = iter;
+                    dayitem = iter;
                     break;
                 } 
             }
-            if (tmp == null)
+            if (dayitem == null)
             {
-                tmp = new reportDayItem();
-                tmp.day = daystr;
-                hashdayItems.Add(tmp);
+                dayitem = new reportDayItem();
+                dayitem.day = daystr;
+                hashdayItems.Add(dayitem);
             }
             if (-1 == positem.model)      //=退货单
             {
-                tmp.backbillcounts ++;
+                dayitem.backbillcounts ++;
                 // The by-day report totals each bill's paymoney, whereas the by-product report
                 // totals price*count*rebate per item. The two reports therefore take their money
                 // figures from different fields.
-                tmp.backmoneys += positem.paymoney;
+                dayitem.backmoneys += positem.paymoney;
 
             }
             else
             {
-                tmp.salebillcounts++;
-                tmp.salemoneys += positem.paymoney;
+                dayitem.salebillcounts++;
+                dayitem.salemoneys += positem.paymoney;
             }
-            int model1 = (-1 == positem.model) ? (-1) : 1;
+            int sign = (-1 == positem.model) ? (-1) : 1;
             //成本
-            tmp.costmoneys += model1 * costmoneys;
+            dayitem.costmoneys += sign * costmoneys;
 
         }
 
@@ -432,9 +432,9 @@ namespace InventoryWinPro.posreports
                 allbackmoneys += iter.backmoneys;
                 allprofitmoneys += profitmoneys;
             }
-            int xx1 = allbillcounts - allbackbillcounts;
-            float xx2 = allmoneys - allbackmoneys;
-            float xx3 = xx2 == 0 ? 0 : allprofitmoneys / xx2;
+            int allrealbillcounts = allbillcounts - allbackbillcounts;
+            float allrealmoneys = allmoneys - allbackmoneys;
+            float allprofitrate = allrealmoneys == 0 ? 0 : allprofitmoneys / allrealmoneys;
 
             dataGridView1.Rows.Add(new object[] {
                     "合计",
@@ -443,11 +443,11 @@ namespace InventoryWinPro.posreports
                     allmoneys,
                     allbackbillcounts,
                     allbackmoneys,
-                    xx1,
-                    xx2,
-                    GlobalFunc.getSmartF2(xx1 == 0 ? 0 : xx2/xx1),
+                    allrealbillcounts,
+                    allrealmoneys,
+                    GlobalFunc.getSmartF2(allrealbillcounts == 0 ? 0 : allrealmoneys/allrealbillcounts),
                     GlobalFunc.getSmartF2(allprofitmoneys),
-                    GlobalFunc.getSmartF2(xx3*100.0f)
+                    GlobalFunc.getSmartF2(allprofitrate*100.0f)
                 });
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Selected = true;
         }
@@ -498,13 +498,13 @@ namespace InventoryWinPro.posreports
                 DateTime dt = DateTime.Now;
                 // DayOfWeek numbers Sunday as 0. This maps the days so the week starts on Monday:
                 // Monday gives 0 and Sunday gives 6. For example, Wednesday (3) steps back 2 days.
-                int weeknowdd = (int)dt.DayOfWeek;
-                if (0 == weeknowdd)
-                    weeknowdd = 6;
+                int dayweek = (int)dt.DayOfWeek;
+                if (0 == dayweek)
+                    dayweek = 6;
                 else
-                    weeknowdd -= 1;
+                    dayweek -= 1;
 
-                dt = dt.AddDays(-1 * weeknowdd);
+                dt = dt.AddDays(-1 * dayweek);
                 _startdtString = dt.ToString("yyyy-MM-dd 0:0:0");
                 dt = DateTime.Now;
                 _stopdtString = dt.ToString("yyyy-MM-dd 23:59:59");
@@ -528,23 +528,23 @@ namespace InventoryWinPro.posreports
             {
                 _titleString = "本季度";
                 DateTime now = DateTime.Now;
-                int yearx = now.Year;
-                int monthx = now.Month;
+                int year = now.Year;
+                int month = now.Month;
                 int qrt_month_base = 0;
                 // The quarter's first month is 1, 4, 7 or 10. For example, May gives 4, and the
                 // start string becomes year-"4-1 0:0:0", built by concatenation without zero
                 // padding.
-                if (monthx >= 1 && monthx <= 3)
+                if (month >= 1 && month <= 3)
                     qrt_month_base = 1;
-                else if (monthx >= 4 && monthx <= 6)
+                else if (month >= 4 && month <= 6)
                     qrt_month_base = 4;
-                else if (monthx >= 7 && monthx <= 9)
+                else if (month >= 7 && month <= 9)
                     qrt_month_base = 7;
-                else if (monthx >= 10 && monthx <= 12)
+                else if (month >= 10 && month <= 12)
                     qrt_month_base = 10;
 
-                int yearq_day = 1;
-                _startdtString = yearx + "-" + qrt_month_base + "-" + yearq_day + " 0:0:0";
+                int day = 1;
+                _startdtString = year + "-" + qrt_month_base + "-" + day + " 0:0:0";
 
                 _stopdtString = now.ToString("yyyy-MM-dd 23:59:59");
 
@@ -590,16 +590,16 @@ namespace InventoryWinPro.posreports
 
         private void button_excel_Click(object sender, EventArgs e)
         {
-            string titlestr = "";
-            int _item = listBox1.SelectedIndex;
+            string filename = "";
+            int index = listBox1.SelectedIndex;
             // Any index other than 0 or 1 leaves the file name empty.
-            if (_item == 0)
+            if (index == 0)
             {
-                titlestr = "POS销售统计报表（按商品）.xls";
+                filename = "POS销售统计报表（按商品）.xls";
             }
-            else if (1 == _item)
+            else if (1 == index)
             {
-                titlestr = "POS销售统计报表（按日期）.xls";
+                filename = "POS销售统计报表（按日期）.xls";
             }
 
             //标题
@@ -608,7 +608,7 @@ namespace InventoryWinPro.posreports
 
             //统计
             List<string> footers = new List<string>();
-            if (_item == 0)
+            if (index == 0)
             {
                 // Footers come from label_detail lines for the by-product report only. The shown
                 // code only ever clears label_detail, so this yields a single empty line.
@@ -619,25 +619,25 @@ namespace InventoryWinPro.posreports
                 }
             }
 
-            InventoryLib.utils.ExcelWork.ExportExcels(titlestr, dataGridView1, titles, footers);
+            InventoryLib.utils.ExcelWork.ExportExcels(filename, dataGridView1, titles, footers);
         }
 
         private void button_print_Click(object sender, EventArgs e)
         {
             string titlestr = "";
-            int _item = listBox1.SelectedIndex;
-            if (_item == 0)
+            int index = listBox1.SelectedIndex;
+            if (index == 0)
             {
                 titlestr = "POS前台销售统计报表（按商品）";
             }
-            else if (1 == _item)
+            else if (1 == index)
             {
                 titlestr = "POS前台销售统计报表（按日期）";
             }
 
 
-            InventoryLib.print.PrintDataGridView pp = new InventoryLib.print.PrintDataGridView();
-            pp.Print(dataGridView1, titlestr, label_dt.Text.ToString(), true);
+            InventoryLib.print.PrintDataGridView printer = new InventoryLib.print.PrintDataGridView();
+            printer.Print(dataGridView1, titlestr, label_dt.Text, true);
 
         }
 
